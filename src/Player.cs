@@ -1,0 +1,229 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+
+/// <summary>
+/// Items and clues are handled in two ways: drawers through a camera ray up to 2 units away in
+/// Update, everything else through trigger overlap in OnTriggerStay.
+/// </summary>
+public class Player : MonoBehaviour
+{
+    public AudioSource m_AudioSource; 
+    public AudioClip m_TakeSound; 
+    public AudioClip m_MissSound;
+    public AudioClip m_EggOpen;
+    public AudioClip m_Drawer;
+    public AudioClip m_LockOpen;
+    public AudioClip m_CageDoor;
+    public AudioClip m_NumDrop;
+
+    public GameObject Num1;
+    public GameObject Num2;
+    public GameObject Num3;
+    public GameObject Key;
+    public GameObject CageDoor;
+    public GameObject  Butterfly;
+    public GameObject Wings;
+    public GameObject numCod;
+
+    /// <summary>
+    /// These flags are the inventory; using the spoon or key clears its flag, so each opens only
+    /// one thing.
+    /// </summary>
+    public bool bspoon = false;
+    public bool bkey = false;
+    public bool num1 = false;
+    public bool num2 = false;
+    public bool num3 = false;
+
+    void Update()
+    {
+
+
+        if (Input.GetButtonDown("Jump"))
+        {
+
+            RaycastHit hit = new RaycastHit();
+            // The hit stays default when nothing is within 2 units, which is why collider is
+            // null-checked below.
+            Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hit, 2.0f);
+            if (hit.collider != null)
+            {
+
+                if (hit.collider.gameObject.tag == "Drawer")
+                {
+                AudioSource.PlayClipAtPoint(m_Drawer, transform.position);
+                // Retagging is what makes Drawer slide the object open; the sound plays on every
+                // press.
+                hit.collider.gameObject.tag = "DraweOpen";
+                
+                }
+                else if (hit.collider.gameObject.tag == "DraweOpen")
+                {
+                AudioSource.PlayClipAtPoint(m_Drawer, transform.position);
+                    
+                    // Key is destroyed once taken, so later closes skip the pickup; it only counts
+                    // if the open drawer has already shown it.
+                    if (Key != null)
+                    {
+                        if (Key.activeSelf)
+                        {
+                            m_AudioSource.clip = m_TakeSound;
+                            m_AudioSource.Play();
+                            Destroy(Key);
+                            bkey = true;
+                        }
+                    }
+                    // The drawer closes on the same press that takes the key.
+                    hit.collider.gameObject.tag = "Drawer";
+                }
+
+
+
+            }
+        }
+
+    }
+
+  
+    /// <summary>
+    /// OnTriggerStay runs on physics steps, so a Jump press can be seen in zero or several steps of
+    /// one frame; a press may be missed or handled twice.
+    /// </summary>
+    void OnTriggerStay(Collider col)
+    {
+        if (col.gameObject.tag == "spoon")
+            {
+            if (Input.GetButtonDown("Jump"))
+            {
+                    m_AudioSource.clip = m_TakeSound;
+                    m_AudioSource.Play();
+                    Destroy(col.gameObject);
+                    bspoon = true;
+                }
+            }
+
+
+        if (col.gameObject.tag == "egg")
+        {
+            if (Input.GetButtonDown("Jump"))
+            {
+                // The egg opens only with the spoon, which is used up and reveals Num1.
+                if (bspoon)
+                {
+                    AudioSource.PlayClipAtPoint(m_EggOpen, col.transform.position);
+                    AudioSource.PlayClipAtPoint(m_NumDrop, col.transform.position);
+                    Destroy(col.gameObject);
+                    bspoon = false;
+                    Num1.SetActive(true);
+                }
+                else
+                {
+                    m_AudioSource.clip = m_MissSound;
+                    m_AudioSource.Play();
+                }
+            }
+        }
+
+        // This path destroys the drawer object outright instead of retagging it, and it assumes
+        // Key has not already been destroyed.
+        if (col.gameObject.tag == "Drawer")
+        {
+            if (Input.GetButtonDown("Jump"))
+            {
+                AudioSource.PlayClipAtPoint(m_Drawer, col.transform.position);
+                Destroy(col.gameObject);
+                Key.SetActive(true);
+            }
+        }
+
+        if (col.gameObject.tag == "key")
+        {
+            if (Input.GetButtonDown("Jump"))
+            {
+                m_AudioSource.clip = m_TakeSound;
+                m_AudioSource.Play();
+                Destroy(col.gameObject);
+                bkey = true;
+            }
+        }
+
+        if (col.gameObject.tag == "cage")
+        {
+            if (Input.GetButtonDown("Jump"))
+            {
+
+                // Opening the cage uses up the key and reveals Wings and numCod.
+                if (bkey)
+                {
+                    m_AudioSource.clip = m_LockOpen;
+                    m_AudioSource.Play();
+                    AudioSource.PlayClipAtPoint(m_CageDoor, col.transform.position);
+                    Destroy(CageDoor);
+                    Destroy(Butterfly);
+                    bkey = false;
+                    Wings.SetActive(true);
+                    numCod.SetActive(true);
+                }
+                else
+                {
+                    m_AudioSource.clip = m_MissSound;
+                    m_AudioSource.Play();
+                }
+            }
+        }
+
+        if (col.gameObject.tag == "face")
+        {
+            if (Input.GetButtonDown("Jump"))
+            {
+                AudioSource.PlayClipAtPoint(m_NumDrop, col.transform.position);
+                Destroy(col.gameObject);
+                Num2.SetActive(true);
+            }
+        }
+
+        if (col.gameObject.tag == "num1")
+        {
+            if (Input.GetButtonDown("Jump"))
+            {
+                m_AudioSource.clip = m_TakeSound;
+                m_AudioSource.Play();
+                Destroy(col.gameObject);
+                num1 = true;
+            }
+        }
+
+        if (col.gameObject.tag == "num2")
+        {
+            if (Input.GetButtonDown("Jump"))
+            {
+                m_AudioSource.clip = m_TakeSound;
+                m_AudioSource.Play();
+                Destroy(col.gameObject);
+                num2 = true;
+            }
+        }
+
+        if (col.gameObject.tag == "num3")
+        {
+            if (Input.GetButtonDown("Jump"))
+            {
+                m_AudioSource.clip = m_TakeSound;
+                m_AudioSource.Play();
+                Destroy(col.gameObject);
+                num3 = true;
+            }
+        }
+    }
+
+
+
+
+
+
+
+
+
+
+}
