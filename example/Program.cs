@@ -1,7 +1,6 @@
 // The host's part, which the engine plays with a scene: builds the room, wires the scripts' fields
 // and plays frames from the commands typed on standard input, one a line.
 using System;
-using System.IO;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 
@@ -11,51 +10,51 @@ public static class Program
 
     public static void Main()
     {
-        Run(Console.In);
+        Build();
+        for (string line = Console.ReadLine(); line != null; line = Console.ReadLine())
+        {
+            Command(line);
+        }
     }
 
-    public static void Run(TextReader input)
+    public static void Command(string line)
     {
-        Build();
-        for (string line = input.ReadLine(); line != null; line = input.ReadLine())
+        string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
+        string command = words.Length > 0 ? words[0] : "";
+        if (command == "go" && words.Length == 2)
         {
-            string[] words = line.Split(' ', StringSplitOptions.RemoveEmptyEntries);
-            string command = words.Length > 0 ? words[0] : "";
-            if (command == "go" && words.Length == 2)
+            GameObject target = GameObject.Find(words[1]);
+            if (target == null)
             {
-                GameObject target = GameObject.Find(words[1]);
-                if (target == null)
-                {
-                    Console.WriteLine("no object named " + words[1]);
-                    continue;
-                }
-                Vector3 at = target.transform.position;
-                player.transform.position = new Vector3(at.x, at.y, at.z - 1);
-                player.transform.eulerAngles = new Vector3(0, 0, 0);
+                Console.WriteLine("no object named " + words[1]);
+                return;
             }
-            else if (command == "jump" && words.Length == 1)
+            Vector3 at = target.transform.position;
+            player.transform.position = new Vector3(at.x, at.y, at.z - 1);
+            player.transform.eulerAngles = new Vector3(0, 0, 0);
+        }
+        else if (command == "jump" && words.Length == 1)
+        {
+            Room.Frame("Jump");
+        }
+        else if (command == "wait" && words.Length == 2 && int.TryParse(words[1], out int frames))
+        {
+            for (int i = 0; i < frames; i++)
             {
-                Room.Frame("Jump");
+                Room.Frame();
             }
-            else if (command == "wait" && words.Length == 2 && int.TryParse(words[1], out int frames))
+        }
+        else if (command == "show" && words.Length == 1)
+        {
+            foreach (GameObject obj in Room.objects)
             {
-                for (int i = 0; i < frames; i++)
-                {
-                    Room.Frame();
-                }
+                Console.WriteLine(string.Join(" ", obj.name, obj.tag, obj.activeSelf ? "active" : "hidden", obj.transform.position, obj.transform.localScale, obj.transform.eulerAngles.z.ToString("F2", System.Globalization.CultureInfo.InvariantCulture)));
             }
-            else if (command == "show" && words.Length == 1)
-            {
-                foreach (GameObject obj in Room.objects)
-                {
-                    Console.WriteLine(string.Join(" ", obj.name, obj.tag, obj.activeSelf ? "active" : "hidden", obj.transform.position, obj.transform.localScale, obj.transform.eulerAngles.z.ToString("F2", System.Globalization.CultureInfo.InvariantCulture)));
-                }
-                Console.WriteLine($"bspoon={player.bspoon} bkey={player.bkey} num1={player.num1} num2={player.num2} num3={player.num3}");
-            }
-            else
-            {
-                Console.WriteLine("unknown command: " + line);
-            }
+            Console.WriteLine($"bspoon={player.bspoon} bkey={player.bkey} num1={player.num1} num2={player.num2} num3={player.num3}");
+        }
+        else
+        {
+            Console.WriteLine("unknown command: " + line);
         }
     }
 
@@ -63,7 +62,7 @@ public static class Program
     /// Each group of objects stands 10 units along x from the next; things to take or touch are
     /// triggers large enough that a player one unit in front of them stands inside.
     /// </summary>
-    static void Build()
+    public static void Build()
     {
         Room.objects.Clear();
         GameObject body = Place("player", "Untagged", 0, 1, -10, 0.5f, false);
