@@ -35,7 +35,9 @@ public static class Program
         }
         else if (command == "jump" && words.Length == 1)
         {
+            // The press frame's Update hands a press to the next frame's physics step.
             Room.Frame("Jump");
+            Room.Frame();
         }
         else if (command == "wait" && words.Length == 2 && int.TryParse(words[1], out int frames))
         {

@@ -36,12 +36,17 @@ public class Player : MonoBehaviour
     public bool num2 = false;
     public bool num3 = false;
 
+    // A Jump press waits in jump for the next physics step, the only one to see it in jumpStep.
+    bool jump = false;
+    bool jumpStep = false;
+
     void Update()
     {
 
 
         if (Input.GetButtonDown("Jump"))
         {
+            jump = true;
 
             RaycastHit hit = new RaycastHit();
             // The hit stays default when nothing is within 2 units, which is why collider is
@@ -86,15 +91,21 @@ public class Player : MonoBehaviour
     }
 
   
+    void FixedUpdate()
+    {
+        jumpStep = jump;
+        jump = false;
+    }
+
     /// <summary>
-    /// OnTriggerStay runs on physics steps, so a Jump press can be seen in zero or several steps of
-    /// one frame; a press may be missed or handled twice.
+    /// OnTriggerStay runs on physics steps, of which a frame may hold none or several, so it takes
+    /// a Jump press from jumpStep, once, in the first step after the press.
     /// </summary>
     void OnTriggerStay(Collider col)
     {
         if (col.gameObject.tag == "spoon")
             {
-            if (Input.GetButtonDown("Jump"))
+            if (jumpStep)
             {
                     m_AudioSource.clip = m_TakeSound;
                     m_AudioSource.Play();
@@ -106,7 +117,7 @@ public class Player : MonoBehaviour
 
         if (col.gameObject.tag == "egg")
         {
-            if (Input.GetButtonDown("Jump"))
+            if (jumpStep)
             {
                 // The egg opens only with the spoon, which is used up and reveals Num1.
                 if (bspoon)
@@ -125,21 +136,24 @@ public class Player : MonoBehaviour
             }
         }
 
-        // This path destroys the drawer object outright instead of retagging it, and it assumes
-        // Key has not already been destroyed.
+        // This path destroys the drawer object outright instead of retagging it; the key shows
+        // only if it has not been taken already.
         if (col.gameObject.tag == "Drawer")
         {
-            if (Input.GetButtonDown("Jump"))
+            if (jumpStep)
             {
                 AudioSource.PlayClipAtPoint(m_Drawer, col.transform.position);
                 Destroy(col.gameObject);
-                Key.SetActive(true);
+                if (Key != null)
+                {
+                    Key.SetActive(true);
+                }
             }
         }
 
         if (col.gameObject.tag == "key")
         {
-            if (Input.GetButtonDown("Jump"))
+            if (jumpStep)
             {
                 m_AudioSource.clip = m_TakeSound;
                 m_AudioSource.Play();
@@ -150,7 +164,7 @@ public class Player : MonoBehaviour
 
         if (col.gameObject.tag == "cage")
         {
-            if (Input.GetButtonDown("Jump"))
+            if (jumpStep)
             {
 
                 // Opening the cage uses up the key and reveals Wings and numCod.
@@ -175,7 +189,7 @@ public class Player : MonoBehaviour
 
         if (col.gameObject.tag == "face")
         {
-            if (Input.GetButtonDown("Jump"))
+            if (jumpStep)
             {
                 AudioSource.PlayClipAtPoint(m_NumDrop, col.transform.position);
                 Destroy(col.gameObject);
@@ -185,7 +199,7 @@ public class Player : MonoBehaviour
 
         if (col.gameObject.tag == "num1")
         {
-            if (Input.GetButtonDown("Jump"))
+            if (jumpStep)
             {
                 m_AudioSource.clip = m_TakeSound;
                 m_AudioSource.Play();
@@ -196,7 +210,7 @@ public class Player : MonoBehaviour
 
         if (col.gameObject.tag == "num2")
         {
-            if (Input.GetButtonDown("Jump"))
+            if (jumpStep)
             {
                 m_AudioSource.clip = m_TakeSound;
                 m_AudioSource.Play();
@@ -207,7 +221,7 @@ public class Player : MonoBehaviour
 
         if (col.gameObject.tag == "num3")
         {
-            if (Input.GetButtonDown("Jump"))
+            if (jumpStep)
             {
                 m_AudioSource.clip = m_TakeSound;
                 m_AudioSource.Play();

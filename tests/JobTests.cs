@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using UnityEngine;
+using UnityEngine.SceneManagement;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -13,6 +14,7 @@ public class JobTests
     public JobTests()
     {
         Program.Build();
+        Room.physicsSteps = 1;
     }
 
     static string Play(params string[] commands)
@@ -98,6 +100,11 @@ public class JobTests
         Assert.True(Find("wings").activeSelf);
         Assert.True(Find("numCod").activeSelf);
         Assert.Contains("bkey=False", output);
+
+        Program.Build();
+        Play("go drawer2", "jump", "go key", "jump");
+        Room.physicsSteps = 2;
+        Assert.DoesNotContain("sound: MissSound", Play("go cage", "jump"));
     }
 
     [Fact]
@@ -105,6 +112,13 @@ public class JobTests
     {
         Play("go face", "jump");
         Assert.Null(Find("face"));
+        Assert.True(Find("num2").activeSelf);
+
+        Program.Build();
+        Room.physicsSteps = 0;
+        Play("go face", "jump");
+        Room.physicsSteps = 1;
+        Play("wait 1");
         Assert.True(Find("num2").activeSelf);
     }
 
@@ -114,6 +128,10 @@ public class JobTests
         Play("go drawer2", "jump");
         Assert.Null(Find("drawer2"));
         Assert.True(Find("key").activeSelf);
+
+        Program.Build();
+        Play("go drawer", "jump", "wait 30", "jump", "go drawer2", "jump");
+        Assert.Null(Find("drawer2"));
     }
 
     [Fact]
@@ -127,9 +145,9 @@ public class JobTests
         Play("go btn2", "jump", "go btn6", "jump", "go btn8", "jump", "wait 2");
         Assert.Null(Find("door"));
         Transform wings = Find("windmillWings").transform;
-        Assert.Equal(3f, wings.eulerAngles.z);
+        Assert.Equal(4f, wings.eulerAngles.z);
 
         Play("go btn1", "jump", "wait 2");
-        Assert.Equal(3f, wings.eulerAngles.z);
+        Assert.Equal(4f, wings.eulerAngles.z);
     }
 }

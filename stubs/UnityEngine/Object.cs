@@ -42,8 +42,15 @@ namespace UnityEngine
             Room.objects.Add(this);
         }
 
+        /// <summary>
+        /// As in the engine, a destroyed object can't be shown or hidden: the call throws.
+        /// </summary>
         public void SetActive(bool value)
         {
+            if (!this)
+            {
+                throw new InvalidOperationException("The object " + name + " has been destroyed.");
+            }
             activeSelf = value;
         }
 

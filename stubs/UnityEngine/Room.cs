@@ -10,25 +10,39 @@ namespace UnityEngine.SceneManagement
     {
         public static readonly List<GameObject> objects = new List<GameObject>();
 
+        /// <summary>
+        /// Fixed physics steps in each frame; in the engine a frame holds none, one or several,
+        /// as its length falls.
+        /// </summary>
+        public static int physicsSteps = 1;
+
         internal static List<Collider> Colliders() => objects.Where(obj => obj.InPlay).SelectMany(obj => obj.components.OfType<Collider>()).ToList();
 
         /// <summary>
-        /// One frame with the given buttons pressed: first OnTriggerStay on both sides of every
-        /// overlapping pair of which one is a trigger, then Start once and Update on every script.
+        /// One frame with the given buttons pressed: each physics step calls FixedUpdate on every
+        /// script, then OnTriggerStay on both sides of every overlapping pair of which one is a
+        /// trigger; then Start once and Update on every script.
         /// </summary>
         public static void Frame(params string[] buttonsDown)
         {
             Input.buttonsDown = buttonsDown;
-            List<Collider> colliders = Colliders();
-            for (int i = 0; i < colliders.Count; i++)
+            for (int step = 0; step < physicsSteps; step++)
             {
-                for (int j = i + 1; j < colliders.Count; j++)
+                foreach (MonoBehaviour script in objects.SelectMany(obj => obj.components.OfType<MonoBehaviour>()).ToList())
                 {
-                    Collider a = colliders[i], b = colliders[j];
-                    if ((a.isTrigger || b.isTrigger) && a.gameObject.InPlay && b.gameObject.InPlay && a.Overlaps(b))
+                    Send(script, "FixedUpdate");
+                }
+                List<Collider> colliders = Colliders();
+                for (int i = 0; i < colliders.Count; i++)
+                {
+                    for (int j = i + 1; j < colliders.Count; j++)
                     {
-                        Send(a.gameObject, "OnTriggerStay", b);
-                        Send(b.gameObject, "OnTriggerStay", a);
+                        Collider a = colliders[i], b = colliders[j];
+                        if ((a.isTrigger || b.isTrigger) && a.gameObject.InPlay && b.gameObject.InPlay && a.Overlaps(b))
+                        {
+                            Send(a.gameObject, "OnTriggerStay", b);
+                            Send(b.gameObject, "OnTriggerStay", a);
+                        }
                     }
                 }
             }
