@@ -16,6 +16,8 @@ namespace UnityEngine.SceneManagement
         /// </summary>
         public static int physicsSteps = 1;
 
+        static List<MonoBehaviour> Scripts() => objects.SelectMany(obj => obj.components.OfType<MonoBehaviour>()).ToList();
+
         internal static List<Collider> Colliders() => objects.Where(obj => obj.InPlay).SelectMany(obj => obj.components.OfType<Collider>()).ToList();
 
         /// <summary>
@@ -28,7 +30,7 @@ namespace UnityEngine.SceneManagement
             Input.buttonsDown = buttonsDown;
             for (int step = 0; step < physicsSteps; step++)
             {
-                foreach (MonoBehaviour script in objects.SelectMany(obj => obj.components.OfType<MonoBehaviour>()).ToList())
+                foreach (MonoBehaviour script in Scripts())
                 {
                     Send(script, "FixedUpdate");
                 }
@@ -46,7 +48,7 @@ namespace UnityEngine.SceneManagement
                     }
                 }
             }
-            foreach (MonoBehaviour script in objects.SelectMany(obj => obj.components.OfType<MonoBehaviour>()).ToList())
+            foreach (MonoBehaviour script in Scripts())
             {
                 if (script.gameObject.InPlay && !script.started)
                 {
