@@ -39,7 +39,7 @@ public class Windmil : MonoBehaviour
         if (Input.GetButtonDown("Jump"))
         {
             RaycastHit hit = new RaycastHit();
-            // Any collider within 2 units counts as a hit, so the button sound at line 287 plays
+            // Any collider within 2 units counts as a hit, so the button sound below plays
             // even when the ray misses every button.
             Physics.Raycast(Camera.main.transform.position, Camera.main.transform.forward, out hit, 2.0f);
             if (hit.collider != null)
@@ -47,7 +47,7 @@ public class Windmil : MonoBehaviour
                 AudioSource.PlayClipAtPoint(m_Btn, transform.position);
                 // Scale is read once before the tag checks; each collider carries at most one tag,
                 // so only one button changes per press.
-                Vector3 scale = hit.collider.transform.localScale; ;
+                Vector3 scale = hit.collider.transform.localScale;
                 if (hit.collider.gameObject.tag == "btn1")
                 {
                     if (!bnum1)
