@@ -14,7 +14,7 @@ public class LockedDrawer : MonoBehaviour {
     /// Order number the next pushed-in button receives. It starts at 1 and drops by one whenever a
     /// button is pulled out.
     /// </summary>
-    int i = 1;
+    int nextOrder = 1;
 
 	void Start () {
 	
@@ -38,14 +38,14 @@ public class LockedDrawer : MonoBehaviour {
                         // Pushing in moves the button 0.04 along world z, and pulling out moves it
                         // back.
                         hit.collider.transform.position = new Vector3(pos.x, pos.y, pos.z + 0.04f);
-                        btnRed = i;
-                        i++;
+                        btnRed = nextOrder;
+                        nextOrder++;
                     }else
                     {
                         AudioSource.PlayClipAtPoint(m_Btn, this.transform.position);
                         hit.collider.transform.position = new Vector3(pos.x, pos.y, pos.z - 0.04f);
                         btnRed = 0;
-                        i--;
+                        nextOrder--;
                     }
                 }
                 if (hit.collider.gameObject.tag == "btnBlue")
@@ -54,15 +54,15 @@ public class LockedDrawer : MonoBehaviour {
                     {
                         AudioSource.PlayClipAtPoint(m_Btn, this.transform.position);
                         hit.collider.transform.position = new Vector3(pos.x, pos.y, pos.z + 0.04f);
-                        btnBlue = i;
-                        i++;
+                        btnBlue = nextOrder;
+                        nextOrder++;
                     }
                     else
                     {
                         AudioSource.PlayClipAtPoint(m_Btn, this.transform.position);
                         hit.collider.transform.position = new Vector3(pos.x, pos.y, pos.z - 0.04f);
                         btnBlue = 0;
-                        i--;
+                        nextOrder--;
                     }
                 }
                 if (hit.collider.gameObject.tag == "btnGreen")
@@ -71,15 +71,15 @@ public class LockedDrawer : MonoBehaviour {
                     {
                         AudioSource.PlayClipAtPoint(m_Btn, this.transform.position);
                         hit.collider.transform.position = new Vector3(pos.x, pos.y, pos.z + 0.04f);
-                        btnGreen = i;
-                        i++;
+                        btnGreen = nextOrder;
+                        nextOrder++;
                     }
                     else
                     {
                         AudioSource.PlayClipAtPoint(m_Btn, this.transform.position);
                         hit.collider.transform.position = new Vector3(pos.x, pos.y, pos.z - 0.04f);
                         btnGreen = 0;
-                        i--;
+                        nextOrder--;
                     }
                 }
             }
