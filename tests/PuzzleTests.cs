@@ -7,11 +7,11 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Each job played with the example's commands in a fresh room of the example's own.
+/// Each puzzle played with the example's commands in a fresh room of the example's own.
 /// </summary>
-public class JobTests
+public class PuzzleTests
 {
-    public JobTests()
+    public PuzzleTests()
     {
         Program.Build();
         Room.physicsSteps = 1;
